@@ -1,0 +1,16 @@
+using UnityEngine;
+
+using UnityEngine.UI;
+public class Director : MonoBehaviour
+{
+
+    public Text Result;
+
+    void Awake()
+    {
+        // The root check runs once, as this Director awakes.
+        AndroidJavaObject javaObject = new AndroidJavaObject("com.example.mylibrary.LibMain");
+        javaObject.Call<bool>("isSuEnable");
+    }
+   
+}
