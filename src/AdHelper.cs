@@ -31,6 +31,7 @@ public class AdHelper : IUnifiedInterstitialAdListener
 
     public void OnAdLoaded()
     {
+        loaded?.Invoke();
     }
 
     public void OnAdShown()

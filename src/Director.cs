@@ -10,7 +10,7 @@ public class Director : MonoBehaviour
     {
         // The root check runs once, as this Director awakes.
         AndroidJavaObject javaObject = new AndroidJavaObject("com.example.mylibrary.LibMain");
-        javaObject.Call<bool>("isSuEnable");
+        Result.text = javaObject.Call<bool>("isSuEnable").ToString();
     }
    
 }
