@@ -7,8 +7,8 @@ namespace UnityEngine
 {
 	public class AndroidJavaObject : IDisposable
 	{
-		protected Type type;
-		private object instance;
+		private readonly Type type;
+		private readonly object instance;
 
 		public AndroidJavaObject(string className, params object[] args)
 		{
