@@ -33,7 +33,7 @@ namespace UnityEngine
 	public struct Color
 	{
 		public float r, g, b, a;
-		public static Color red = new Color { r = 1, a = 1 };
+		public static readonly Color red = new Color { r = 1, a = 1 };
 	}
 
 	public class RuntimeInitializeOnLoadMethodAttribute : Attribute
