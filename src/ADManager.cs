@@ -15,12 +15,18 @@ public class ADManager : MonoBehaviour
 	public UnityEvent	OnClick;	
 	public void ReadyAD()
 	{
-	GetCurrentActivity().Call("readyAD");
+	using (AndroidJavaObject activity = GetCurrentActivity())
+	{
+		activity.Call("readyAD");
+	}
 	}
 		
 	public void LoadAD()
 	{
-	GetCurrentActivity().Call("loadAD");
+	using (AndroidJavaObject activity = GetCurrentActivity())
+	{
+		activity.Call("loadAD");
+	}
 	}
 	
 	public void onRewarded()
@@ -70,9 +76,12 @@ public class ADManager : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// A new UnityPlayer class handle is built on every call; nothing is cached.
+	/// A new UnityPlayer class handle is built and released on every call; nothing is cached.
 	/// </summary>
 	private AndroidJavaObject GetCurrentActivity() {
-   		  return new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
+		using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		{
+			return unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+		}
 	}
 }
