@@ -15,18 +15,18 @@ public class ADManager : MonoBehaviour
 	public UnityEvent	OnClick;	
 	public void ReadyAD()
 	{
-	using (AndroidJavaObject activity = GetCurrentActivity())
-	{
-		activity.Call("readyAD");
-	}
+		using (AndroidJavaObject activity = GetCurrentActivity())
+		{
+			activity.Call("readyAD");
+		}
 	}
 		
 	public void LoadAD()
 	{
-	using (AndroidJavaObject activity = GetCurrentActivity())
-	{
-		activity.Call("loadAD");
-	}
+		using (AndroidJavaObject activity = GetCurrentActivity())
+		{
+			activity.Call("loadAD");
+		}
 	}
 	
 	public void onRewarded()
